@@ -14,7 +14,7 @@ namespace WindowsApplication1
         {
             // 1 - DB -> XML        
             string inputpath = Path.str_PCM_CUSTOMDB_DIRECTORY + _FileIN + ".cdb";
-            string outputpath = Path.str_EXPORT_DIRECTORY + _FileOUT + "\\export.xml";
+            string outputpath = Path.str_EXPORT_DIRECTORY + _FileOUT + "/export.xml";
             
             // Paths are quoted so that directories containing spaces reach the exporter as one
             // argument.
@@ -41,7 +41,7 @@ namespace WindowsApplication1
             // 2 - XML -> Datatables            
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            string path = Path.str_EXPORT_DIRECTORY + _FileIN + "\\export.xml";
+            string path = Path.str_EXPORT_DIRECTORY + _FileIN + "/export.xml";
             
             // Must run before Load: lines holding the &#x01; character reference are swapped for
             // an empty Cell so that XmlDocument can parse the file.
@@ -171,7 +171,7 @@ namespace WindowsApplication1
                 
                 barre.Value = numRows;
                 {
-                    string path = Path.str_EXPORT_DIRECTORY + _FileIN + "\\" + tablename + ".xml";
+                    string path = Path.str_EXPORT_DIRECTORY + _FileIN + "/" + tablename + ".xml";
                     string path2 = path + ".sch";
                     mydatatable.WriteXmlSchema(path2);
                     mydatatable.WriteXml(path);

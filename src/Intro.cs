@@ -69,7 +69,7 @@ namespace WindowsApplication1
                 foreach (string file in files)
                 {
                     // The +1 skips the path separator after the folder, and the 4 characters
-                    // dropped next are ".xml". For example, "Exports\Foo\Cyclist.xml" becomes
+                    // dropped next are ".xml". For example, "Exports/Foo/Cyclist.xml" becomes
                     // "Cyclist".
                     tableName = file.Substring(folder.Length + 1);
                     tableName = tableName.Substring(0, tableName.Length - 4);
@@ -180,7 +180,7 @@ namespace WindowsApplication1
 
         private void LoadXMLButton_Click(object sender, EventArgs e)
         {
-            string xmlFile = Path.str_EXPORT_DIRECTORY + combobox_export.Text + "\\" + comboTables.Text + ".xml";
+            string xmlFile = Path.str_EXPORT_DIRECTORY + combobox_export.Text + "/" + comboTables.Text + ".xml";
             if (System.IO.File.Exists(xmlFile))
             {
                 System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
@@ -223,7 +223,7 @@ namespace WindowsApplication1
             {
                 return;
             }
-            string xmlFile = Path.str_EXPORT_DIRECTORY + combobox_export.Text + "\\" + comboTables.Text + ".xml";
+            string xmlFile = Path.str_EXPORT_DIRECTORY + combobox_export.Text + "/" + comboTables.Text + ".xml";
             // Only the data file is overwritten here; the ".sch" schema beside it is left
             // unchanged.
             table.WriteXml(xmlFile);

@@ -16,7 +16,7 @@ namespace WindowsApplication1
             XmlDocument export = new XmlDocument();
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
-            string path = Path.str_EXPORT_DIRECTORY + nomdb + "\\export.xml";
+            string path = Path.str_EXPORT_DIRECTORY + nomdb + "/export.xml";
             doc.Load(path);
             // Shallow import copies only the DB element and its attributes; rows come from the
             // DataTables, not from export.xml.
@@ -40,7 +40,7 @@ namespace WindowsApplication1
                 string tablename = addto2.Attributes[Cst.table_name].Value;
                 info.Text = "Importing " + tablename + "...";
                 info.Update();
-                string pathdb = Path.str_EXPORT_DIRECTORY + nomdb + "\\" + tablename + ".xml";
+                string pathdb = Path.str_EXPORT_DIRECTORY + nomdb + "/" + tablename + ".xml";
                 string patchsch = pathdb + ".sch";
                 DataTable mytable = new DataTable();
                 // The schema must be read first so ReadXml restores typed columns instead of
@@ -127,7 +127,7 @@ namespace WindowsApplication1
             barre.Value = barre.Maximum;
 
             {
-                string path_sav = Path.str_EXPORT_DIRECTORY + nomdb + "\\import.xml";
+                string path_sav = Path.str_EXPORT_DIRECTORY + nomdb + "/import.xml";
                 export.Save(path_sav);
             }
         }
@@ -191,7 +191,7 @@ namespace WindowsApplication1
                 np = _FileOUT + "_V" + version.ToString();
                 outputpath = Path.str_PCM_CUSTOMDB_DIRECTORY + np + ".cdb";
             }
-            string inputpath = Path.str_EXPORT_DIRECTORY + _FileIN + "\\import.xml";
+            string inputpath = Path.str_EXPORT_DIRECTORY + _FileIN + "/import.xml";
             string outputdb = Path.str_PCM_CUSTOMDB_DIRECTORY + np + ".cdb";
             string args = string.Format(" -input \"{0}\" -output \"{1}\" -FromXML", inputpath, outputdb);
 

@@ -1,0 +1,42 @@
+using System.Data;
+using System.Globalization;
+using System.Threading;
+using System.Xml;
+using WindowsApplication1;
+using Xunit;
+
+namespace WindowsApplication1.Tests
+{
+    public class ImportCDBTests
+    {
+        [Theory]
+        [InlineData("1.5", 1.5)]
+        [InlineData("-0.25", -0.25)]
+        [InlineData(".25", 0.25)]
+        [InlineData("2.", 2.0)]
+        public void FloatCell_IsReadWithoutTheCulture(string text, double expected)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                Assert.Equal(expected, ReadCell("<Cell>" + text + "</Cell>"));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        static object ReadCell(string xml)
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("value", typeof(double));
+            DataRow row = table.NewRow();
+            XmlDocument doc = new XmlDocument();
+            doc.LoadXml(xml);
+            new ImportCDB().SetValueInCell(row, "value", doc.DocumentElement, typeof(double));
+            return row["value"];
+        }
+    }
+}
