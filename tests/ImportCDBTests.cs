@@ -1,8 +1,5 @@
 using System.Data;
-using System.Globalization;
-using System.Threading;
 using System.Xml;
-using WindowsApplication1;
 using Xunit;
 
 namespace WindowsApplication1.Tests
@@ -16,16 +13,7 @@ namespace WindowsApplication1.Tests
         [InlineData("2.", 2.0)]
         public void FloatCell_IsReadWithoutTheCulture(string text, double expected)
         {
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
-            try
-            {
-                Assert.Equal(expected, ReadCell("<Cell>" + text + "</Cell>"));
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+            IntroTests.InCommaCulture(() => Assert.Equal(expected, ReadCell("<Cell>" + text + "</Cell>")));
         }
 
         static object ReadCell(string xml)

@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
-using WindowsApplication1;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -94,6 +93,21 @@ namespace WindowsApplication1.Tests
             typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
         }
 
+        /// <summary>Runs the action under a culture that writes decimals with a comma.</summary>
+        internal static void InCommaCulture(Action action)
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         [Fact]
         public void Start_ListsDatabasesAndExportFolders()
         {
@@ -124,7 +138,6 @@ namespace WindowsApplication1.Tests
         public void Import_WithLocalPatch_BlanksTheCellsHoldingControlCharacter()
         {
             WriteCdb("Local", File.ReadAllText(System.IO.Path.Combine(Bin, "sample.xml")).Replace("<Cell>Equipo Rojo</Cell>", "<Cell>&#x01;</Cell>"));
-            form.Show();
 
             Import("Local", "local", patch: true);
 
@@ -199,16 +212,7 @@ namespace WindowsApplication1.Tests
 
             Get<ComboBox>("combobox_export").SelectedItem = "mine";
             Get<TextBox>("Export_Text").Text = "edited";
-            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("fr-FR");
-            try
-            {
-                Get<Button>("Export_button").PerformClick();
-            }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
+            InCommaCulture(Get<Button>("Export_button").PerformClick);
 
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(ReadCdb("edited"));
