@@ -43,14 +43,14 @@ namespace WindowsApplication1
         /// The first character must come from the uppercase set, and at least one more character
         /// from the wider set must follow.
         /// </summary>
-        public static string regex_firstlastname = "^(([" + carac_majetendus + "]){1}[" + carac_majetendus + carac_etendus + "-.\\s]+)$";
+        public static string regex_firstlastname = "^(([" + carac_majetendus + "]){1}[" + carac_majetendus + carac_etendus + "\\-.\\s]+)$";
         public static string regex_racestagename = "^(([" + carac_majetendus + "0-9]){1}[" + carac_majetendus + carac_etendus + "0-9-_/.()\\s]+)$";
         /// <summary>
         /// Words are separated by single whitespace characters, so a leading, trailing or doubled
         /// space fails to match.
         /// </summary>
         public static string regex_teamname = "^([" + carac_majetendus + "0-9_.-]+)(\\s([" + carac_majetendus + "0-9-_.]+))*$";
-        public static string regex_teamabb = "^[A-Z0-9.]{3}|(-){1}$";
+        public static string regex_teamabb = "^([A-Z0-9.]{3}|(-){1})$";
         public static string regex_mailsuffix = "^[a-z0-9]+.[a-z0-9]{2,3}";
     }
 }

@@ -57,11 +57,11 @@ namespace WindowsApplication1
                 if (xdb.Count == 0)
                 {
                     tools.msgbox("XMLnodb");
+                    return;
                 }
                 else
                     tools.msgbox("XMLtoomanydb", xdb.Count);
             }
-            // With zero DB nodes, db is null here and WriteTablesXML will fail after the message.
             XmlNode db = xdb.Item(0);
 
             WriteTablesXML(db, _FileIN, info, barre);
@@ -251,10 +251,14 @@ namespace WindowsApplication1
                     }
 
                     int multiple = 0;
-                    // Handles exponents in the "e-00N" form by taking the last digit only, e.g.
-                    // "1.5e-003" gives multiple 3.
-                    if (deux[1].Contains("e-00"))
-                        multiple = int.Parse(deux[1][deux[1].Length - 1].ToString());
+                    // An exponent part is split off the fraction, e.g. "1.5e-003" gives multiple 3
+                    // and the fraction "5".
+                    int exposant = deux[1].IndexOfAny(new char[] { 'e', 'E' });
+                    if (exposant != -1)
+                    {
+                        multiple = -int.Parse(deux[1].Substring(exposant + 1));
+                        deux[1] = deux[1].Substring(0, exposant);
+                    }
                     double nombre = 0;
 
                     double fraction = double.Parse(deux[1].ToString()) / Math.Pow(10, deux[1].Length);

@@ -217,8 +217,7 @@ namespace WindowsApplication1
             {
                 lastname = dr["gene_sz_lastname"].ToString();
                 firstname = dr["gene_sz_firstname"].ToString();
-                // Substring(0,1) throws if a first name is empty.
-                dr["gene_sz_firstlastname"] = firstname.Substring(0,1) + "." + lastname;
+                dr["gene_sz_firstlastname"] = (firstname == "" ? "" : firstname.Substring(0,1) + ".") + lastname;
             }
         }
         

@@ -11,6 +11,7 @@ namespace WindowsApplication1.Tests
         [InlineData("-0.25", -0.25)]
         [InlineData(".25", 0.25)]
         [InlineData("2.", 2.0)]
+        [InlineData("1.5e-003", 0.0015)]
         public void FloatCell_IsReadWithoutTheCulture(string text, double expected)
         {
             IntroTests.InCommaCulture(() => Assert.Equal(expected, ReadCell("<Cell>" + text + "</Cell>")));
