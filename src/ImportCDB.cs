@@ -126,8 +126,8 @@ namespace WindowsApplication1
                 {
                     DataColumn tempcol = new DataColumn();
 
-                    string colclbname = vues.Attributes.GetNamedItem(Cst.column_name).Value;
-                    tempcol.ColumnName = colclbname;
+                    string colname = vues.Attributes.GetNamedItem(Cst.column_name).Value;
+                    tempcol.ColumnName = colname;
 
                     string coltype = vues.Attributes.GetNamedItem(Cst.column_type).Value;
 
@@ -172,8 +172,8 @@ namespace WindowsApplication1
                 barre.Value = numRows;
                 {
                     string path = Path.str_EXPORT_DIRECTORY + _FileIN + "/" + tablename + ".xml";
-                    string path2 = path + ".sch";
-                    mydatatable.WriteXmlSchema(path2);
+                    string pathsch = path + ".sch";
+                    mydatatable.WriteXmlSchema(pathsch);
                     mydatatable.WriteXml(path);
                 }
             }

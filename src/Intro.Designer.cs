@@ -212,7 +212,7 @@ namespace WindowsApplication1
             this.filter.TabIndex = 29;
             this.filter.Text = "FILTER";
             this.filter.UseVisualStyleBackColor = true;
-            this.filter.Click += new System.EventHandler(this.button1_Click);
+            this.filter.Click += new System.EventHandler(this.filter_Click);
             // 
             // filtercolumn
             // 

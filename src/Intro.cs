@@ -229,7 +229,7 @@ namespace WindowsApplication1
             table.WriteXml(xmlFile);
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void filter_Click(object sender, EventArgs e)
         {
             // A width above 50 means the panel is open. The widths and heights below are the only
             // two states, and they line up with the grid's left edge.

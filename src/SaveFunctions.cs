@@ -41,11 +41,11 @@ namespace WindowsApplication1
                 info.Text = "Importing " + tablename + "...";
                 info.Update();
                 string pathdb = Path.str_EXPORT_DIRECTORY + nomdb + "/" + tablename + ".xml";
-                string patchsch = pathdb + ".sch";
+                string pathsch = pathdb + ".sch";
                 DataTable mytable = new DataTable();
                 // The schema must be read first so ReadXml restores typed columns instead of
                 // inferring strings.
-                mytable.ReadXmlSchema(patchsch);
+                mytable.ReadXmlSchema(pathsch);
                 mytable.ReadXml(pathdb);
                 barre.Value = i;
                 for (int j = 0; j < adder.ChildNodes.Count; j++)
