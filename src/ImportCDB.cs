@@ -243,7 +243,7 @@ namespace WindowsApplication1
                     row[col] = double.Parse(deux[0]);
                 else if (deux.Length == 2 && deux[1] != "")
                 {
-                    if (deux[0].ToString() == "")
+                    if (deux[0] == "")
                     {
                         // A missing integer part, as in ".25", gives 25 / 10^2 = 0.25.
                         row[col] = double.Parse(deux[1]) / Math.Pow(10.0, deux[1].Length);
@@ -261,10 +261,10 @@ namespace WindowsApplication1
                     }
                     double nombre = 0;
 
-                    double fraction = double.Parse(deux[1].ToString()) / Math.Pow(10, deux[1].Length);
+                    double fraction = double.Parse(deux[1]) / Math.Pow(10, deux[1].Length);
                     if (deux[0][0] == '-')
                         fraction = -fraction;
-                    nombre = double.Parse(deux[0].ToString()) + fraction;
+                    nombre = double.Parse(deux[0]) + fraction;
                     nombre /= Math.Pow(10, multiple);
 
                     // A value like "-0.5" parses "-0" as 0, so the sum comes out positive and is

@@ -61,7 +61,7 @@ namespace WindowsApplication1
 
                     bool isListeType = false;
 
-                    string coltype = adder2.Attributes[Cst.column_type].Value.ToString();
+                    string coltype = adder2.Attributes[Cst.column_type].Value;
                     if (coltype.Equals("ListInt") || coltype.Equals("ListFloat"))
                         isListeType = true;
 
@@ -91,7 +91,7 @@ namespace WindowsApplication1
                                 foreach (string nombre in array)
                                 {
                                     XmlNode petitfils = export.CreateNode(XmlNodeType.Element, Cst.cell, "");
-                                    petitfils.AppendChild(export.CreateTextNode(nombre.ToString()));
+                                    petitfils.AppendChild(export.CreateTextNode(nombre));
                                     fils.AppendChild(petitfils);
                                 }
                                 // The listsize attribute is appended after the cells but still
@@ -188,7 +188,7 @@ namespace WindowsApplication1
             while (File.Exists(outputpath))
             {
                 ++version;
-                np = _FileOUT + "_V" + version.ToString();
+                np = _FileOUT + "_V" + version;
                 outputpath = Path.str_PCM_CUSTOMDB_DIRECTORY + np + ".cdb";
             }
             string inputpath = Path.str_EXPORT_DIRECTORY + _FileIN + "/import.xml";
