@@ -259,12 +259,10 @@ namespace WindowsApplication1
                         multiple = -int.Parse(deux[1].Substring(exposant + 1));
                         deux[1] = deux[1].Substring(0, exposant);
                     }
-                    double nombre = 0;
-
                     double fraction = double.Parse(deux[1]) / Math.Pow(10, deux[1].Length);
                     if (deux[0][0] == '-')
                         fraction = -fraction;
-                    nombre = double.Parse(deux[0]) + fraction;
+                    double nombre = double.Parse(deux[0]) + fraction;
                     nombre /= Math.Pow(10, multiple);
 
                     // A value like "-0.5" parses "-0" as 0, so the sum comes out positive and is

@@ -84,9 +84,8 @@ namespace WindowsApplication1
 
                             if (!array[0].Equals(""))
                             {
-                                int size = array.Length;
                                 XmlAttribute nnode = export.CreateAttribute(Cst.listsize);
-                                nnode.Value = size.ToString();
+                                nnode.Value = array.Length.ToString();
 
                                 foreach (string nombre in array)
                                 {
@@ -134,8 +133,7 @@ namespace WindowsApplication1
 
         private static string GetFloatValue(string nombre)
         {
-            nombre = nombre.Replace(',', '.');
-            return nombre;
+            return nombre.Replace(',', '.');
         }
 
         /// <summary>
@@ -192,8 +190,7 @@ namespace WindowsApplication1
                 outputpath = Path.str_PCM_CUSTOMDB_DIRECTORY + np + ".cdb";
             }
             string inputpath = Path.str_EXPORT_DIRECTORY + _FileIN + "/import.xml";
-            string outputdb = Path.str_PCM_CUSTOMDB_DIRECTORY + np + ".cdb";
-            string args = string.Format(" -input \"{0}\" -output \"{1}\" -FromXML", inputpath, outputdb);
+            string args = string.Format(" -input \"{0}\" -output \"{1}\" -FromXML", inputpath, outputpath);
 
             info.Text = "Exporting xml to cdb..";
             info.Update();

@@ -37,8 +37,7 @@ namespace WindowsApplication1
 
         public static string GetLocalizedlabel(string str)
         {
-            string sauve = GetLocalizedString(str, Cst.labels);
-            return sauve;
+            return GetLocalizedString(str, Cst.labels);
         }
         
 
@@ -83,8 +82,7 @@ namespace WindowsApplication1
             }
             // args fill the {0}-style placeholders in the translation; a placeholder without a
             // matching argument throws FormatException.
-            string sauve = String.Format(xmlconst.Item(0).FirstChild.Value, args);
-            return sauve;
+            return String.Format(xmlconst.Item(0).FirstChild.Value, args);
         }
         
         public static int min(int A, int B)
