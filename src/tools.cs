@@ -22,7 +22,7 @@ namespace WindowsApplication1
                 head.Item(0).Attributes.GetNamedItem(Cst.lang).Value = "EN";
                 doc.Save(Path.str_LANG_FILE);
                 tools.msgbox("bad_lang_attribute");
-                i = 1;
+                i = (int)Param.Languages.EN;
             }
             return i;
         }
