@@ -12,7 +12,6 @@ namespace WindowsApplication1
     {
         public bool LoadDatabase(string _FileIN, string _FileOUT, Label info)
         {
-            // 1 - DB -> XML        
             string inputpath = Path.str_PCM_CUSTOMDB_DIRECTORY + _FileIN + ".cdb";
             string outputpath = Path.str_EXPORT_DIRECTORY + _FileOUT + "/export.xml";
             
@@ -38,7 +37,6 @@ namespace WindowsApplication1
         
         public void ExplodeDatabase(string _FileIN, Label info, ProgressBar barre, bool CorrigeXml)
         {
-            // 2 - XML -> Datatables            
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             string path = Path.str_EXPORT_DIRECTORY + _FileIN + "/export.xml";

@@ -179,7 +179,6 @@ namespace WindowsApplication1
         /// </summary>
         public static void SaveDatabase(string _FileIN, string _FileOUT, Label info)
         {
-            // 2 - savedatabase
             string np = _FileOUT;
             string outputpath = Path.str_PCM_CUSTOMDB_DIRECTORY + np + ".cdb";
             int version = 0;
